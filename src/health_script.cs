@@ -8,9 +8,15 @@ public class health_script : MonoBehaviour
 {
 	public GameObject level_failed_prefab;
 	private float health_bar_scale;
+	private float health_bar_width;
 	public float total_hp = 5.0f;
 	public float current_hp = 5.0f;
 	public bool isEnemy = true;
+
+	void Start ()
+	{
+		health_bar_width = transform.FindChild("health_bar").localScale.x;
+	}
 
 	public void Damage(float damageCount)
 	{
@@ -21,12 +27,15 @@ public class health_script : MonoBehaviour
 
 		GameObject cloned_healthbar = transform.FindChild("health_bar").gameObject;
 		health_bar_scale = (float)current_hp/(float)total_hp;
-		// Scales the current width by the remaining fraction instead of the original width, so
-		// each hit shrinks the bar again: with 3 of 3, one hit gives 2/3, and a second gives 2/3 ×
-		// 1/3 = 2/9 of the start.
-		cloned_healthbar.transform.localScale = new Vector3(cloned_healthbar.transform.localScale.x*health_bar_scale, cloned_healthbar.transform.localScale.y, 1.0f);
+		// Scales the width the bar had at the start by the fraction of hit points left.
+		cloned_healthbar.transform.localScale = new Vector3(health_bar_width*health_bar_scale, cloned_healthbar.transform.localScale.y, 1.0f);
 
-		if (current_hp <= 0)
+		// An enemy is only destroyed; the ads and the level-failed screen are for the player.
+		if (current_hp <= 0 && isEnemy)
+		{
+			Destroy(gameObject);
+		}
+		else if (current_hp <= 0)
 		{
 			if (GlobalValues.show_admob){
 
