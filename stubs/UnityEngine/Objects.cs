@@ -257,7 +257,7 @@ namespace UnityEngine
 		/// Calls a method by name, private ones included; as in Unity, a script's exception is
 		/// logged and the frame goes on.
 		/// </summary>
-		public static void Call (Component component, string method, object value = null)
+		internal static void Call (Component component, string method, object value = null)
 		{
 			MethodInfo m = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			try
