@@ -230,10 +230,10 @@ namespace UnityEngine
 				Call(script, "Start");
 			}
 			scripts.ForEach(script => Call(script, "FixedUpdate"));
+			float step = Time.fixedDeltaTime * Time.timeScale;
 			foreach (Rigidbody2D body in All().Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
 			{
 				Vector3 p = body.transform.position;
-				float step = Time.fixedDeltaTime * Time.timeScale;
 				body.transform.position = new Vector3(p.x + body.velocity.x * step, p.y + body.velocity.y * step, p.z);
 			}
 			events?.Invoke();
