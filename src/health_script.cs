@@ -26,7 +26,7 @@ public class health_script : MonoBehaviour
 		GameObject.Find("gui_health").GetComponent<UILabel>().text = GameObject.Find("player").GetComponent<health_script>().current_hp.ToString() + " / " + GameObject.Find("player").GetComponent<health_script>().total_hp.ToString();
 
 		GameObject cloned_healthbar = transform.FindChild("health_bar").gameObject;
-		health_bar_scale = (float)current_hp/(float)total_hp;
+		health_bar_scale = current_hp/total_hp;
 		// Scales the width the bar had at the start by the fraction of hit points left.
 		cloned_healthbar.transform.localScale = new Vector3(health_bar_width*health_bar_scale, cloned_healthbar.transform.localScale.y, 1.0f);
 
@@ -51,7 +51,7 @@ public class health_script : MonoBehaviour
 				}
 			}
 			Destroy(gameObject);
-			GameObject cloned_level_failed= (GameObject)Instantiate(level_failed_prefab, new Vector3(20f, 0f, 0.0f), Quaternion.identity);
+			Instantiate(level_failed_prefab, new Vector3(20f, 0f, 0.0f), Quaternion.identity);
 
 
 			GameObject.Find("PointResultLabel").gameObject.GetComponent<UILabel>().text = (GlobalValues.points_count - GlobalValues.points_left).ToString() +" Pearls Collected";

@@ -20,7 +20,7 @@ public class load_level : MonoBehaviour
 		for(int i=0;i<asteroid_count;i++)
 		{
 			// Spawns off to the right (x 13 to 20) so sharks enter from outside the play area.
-			GameObject clone = (GameObject)Instantiate(asteroid_prefab, new Vector3(Random.Range(13.0f,20f), Random.Range(-4f, 4f), 0.0f), Quaternion.identity);
+			Instantiate(asteroid_prefab, new Vector3(Random.Range(13.0f,20f), Random.Range(-4f, 4f), 0.0f), Quaternion.identity);
 		}
 
 	}
@@ -29,7 +29,7 @@ public class load_level : MonoBehaviour
 	{
 		for(int i=0;i<point_count;i++)
 		{
-			GameObject clone = (GameObject)Instantiate(point_prefab, new Vector3(Random.Range(13.0f,20f), Random.Range(-4f, 4f), 0.0f), Quaternion.identity);
+			Instantiate(point_prefab, new Vector3(Random.Range(13.0f,20f), Random.Range(-4f, 4f), 0.0f), Quaternion.identity);
 		}
 		
 	}
@@ -220,7 +220,7 @@ public class load_level : MonoBehaviour
 			// Stops physics and scaled time while the pause screen is shown.
 			Time.timeScale = 0;
 			
-			GameObject cloned_level_paused = (GameObject)Instantiate(level_paused_prefab, new Vector3(20.0f, 0.0f, 0.0f), Quaternion.identity);
+			Instantiate(level_paused_prefab, new Vector3(20.0f, 0.0f, 0.0f), Quaternion.identity);
 
 			if (GlobalValues.current_level % 2 == 1 && GlobalValues.banner_inter.IsLoaded()){
 				GlobalValues.banner_inter.Show();
