@@ -186,7 +186,7 @@ public class GameTests
 		Play("frames 1");
 		foreach (Rigidbody2D body in Engine.All().Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
 		{
-			Assert.Equal(new Vector3(body.velocity.x * 0.02f, body.velocity.y * 0.02f, 0f), body.transform.position);
+			Assert.Equal(new Vector3(body.velocity.x * Time.fixedDeltaTime, body.velocity.y * Time.fixedDeltaTime, 0f), body.transform.position);
 		}
 	}
 
