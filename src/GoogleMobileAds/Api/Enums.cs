@@ -17,7 +17,7 @@ namespace GoogleMobileAds.Api
 	}
 
     /// <summary>
-    /// Gender for use with AdmobAdRequest's SetBirthday function.
+    /// Gender for use with AdRequest's SetBirthday function.
     /// </summary>
     public enum Gender
     {

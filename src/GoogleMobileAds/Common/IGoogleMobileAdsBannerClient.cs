@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 namespace GoogleMobileAds.Common
 {
 	/// <summary>
-	/// Interface for Unityads banner view client.
+	/// Interface for Unity banner view client.
 	/// </summary>
 	internal interface IGoogleMobileAdsBannerClient
 	{
