@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Tracks hit points for the player and enemies; when hit points reach zero the object is destroyed
-/// and the level-failed screen is built.
+/// Tracks hit points for the player and enemies; when hit points reach zero the object is destroyed,
+/// and for the player the level-failed screen is built.
 /// </summary>
 public class health_script : MonoBehaviour 
 {

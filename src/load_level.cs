@@ -19,7 +19,7 @@ public class load_level : MonoBehaviour
 	{
 		for(int i=0;i<asteroid_count;i++)
 		{
-			// Spawns off to the right (x 13 to 20) so sharks enter from outside the play area.
+			// Spawns off to the right (x 13 to 20); outofbounds then wraps each one to the view's left edge.
 			Instantiate(asteroid_prefab, new Vector3(Random.Range(13.0f,20f), Random.Range(-4f, 4f), 0.0f), Quaternion.identity);
 		}
 
